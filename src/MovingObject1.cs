@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves its object along world +Z at a steady rate, independent of frame rate.
+/// </summary>
+public class MovingObject1 : MonoBehaviour {
+
+    public float movementSpeed = 0.3f;
+   
+    // Update is called once per frame
+    void Update () {
+        transform.position += Vector3.forward * movementSpeed * Time.deltaTime;
+    }
+}
