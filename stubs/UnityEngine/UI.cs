@@ -45,15 +45,14 @@ namespace UnityEngine.SceneManagement
 
     /// <summary>
     /// Scene names match whatever their case. A load ends every object but those kept with
-    /// DontDestroyOnLoad and has the scene's builder (Engine.scenes) put in its objects. LoadScene
-    /// completes before the next frame, as at the end of Unity's frame; LoadSceneAsync one frame
-    /// later, so its operation is seen not done for a frame.
+    /// DontDestroyOnLoad and has the scene's builder (Engine.scenes) put in its objects. Both
+    /// loads complete before the next frame, as at the end of Unity's frame.
     /// </summary>
     public static class SceneManager
     {
-        public static void LoadScene(string sceneName) => Engine.Request(sceneName, 0);
+        public static void LoadScene(string sceneName) => Engine.Request(sceneName);
 
-        public static AsyncOperation LoadSceneAsync(string sceneName) => Engine.Request(sceneName, 1);
+        public static AsyncOperation LoadSceneAsync(string sceneName) => Engine.Request(sceneName);
 
         public static Scene GetActiveScene() => new Scene { name = Engine.activeScene };
     }
