@@ -49,8 +49,8 @@ public class CollisionBase : MonoBehaviour {
 	void Update ()
     {
         // Read every frame so a change to the saved value takes effect during the run; only 1 lets
-        // obstacles sink the boat.
-        specialinv = PlayerPrefs.GetInt("specialinv");
+        // obstacles sink the boat, and a missing key reads as 1.
+        specialinv = PlayerPrefs.GetInt("specialinv", 1);
     }
 		
 	void OnCollisionEnter (Collision col)
@@ -130,7 +130,6 @@ public class CollisionBase : MonoBehaviour {
     void SetLogsText ()
 		{
 		PauseText.text = "You have: " + Logs.ToString() + " logs!";
-		// This overwrites the "X" prefix set in Start, so the count shows without it.
-		IngameCount.text = Logs.ToString();
+		IngameCount.text = "X" + Logs.ToString();
 		}
 }

@@ -48,9 +48,8 @@ public class Victory : MonoBehaviour
                 SceneManager.LoadScene("victory");
             }
             PlayerPrefs.SetInt("victorycount", 1);
-            // Logs is not loaded from PlayerPrefs, so the saved "Logs Score" becomes 1875 rather
-            // than adding to an earlier total.
-            Logs = Logs + 1875;
+            // The reward is added to the logs already saved.
+            Logs = PlayerPrefs.GetInt("Logs Score") + 1875;
             PlayerPrefs.SetInt("Logs Score", Logs);
         }
 
