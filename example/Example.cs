@@ -288,8 +288,7 @@ public static class Example
 
     static void Button(string name, UnityAction onClick)
     {
-        Add<Image>(name);
-        GameObject.Find(name).AddComponent<Button>().onClick.AddListener(onClick);
+        Add<Image>(name).gameObject.AddComponent<Button>().onClick.AddListener(onClick);
     }
 
     /// <summary>
