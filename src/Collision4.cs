@@ -27,7 +27,7 @@ public class Collision4 : MonoBehaviour {
             mspeed = fb.movementSpeed;
             steerspeed = fb.steerSpeed1;
 
-            fb.movementSpeed = 0; ;
+            fb.movementSpeed = 0;
             fb.steerSpeed1 = 0;
 
             MovementCamera mv = cam.GetComponent<MovementCamera>();

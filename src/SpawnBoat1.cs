@@ -14,28 +14,28 @@ public class spawnboat1 : MonoBehaviour {
         spawn = PlayerPrefs.GetInt("spawn");
         if (spawn == 0 && amount == 0)
         {
-            GameObject ShakeRef = Instantiate(Boat0, new Vector3 (93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
+            Instantiate(Boat0, new Vector3 (93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
             // amount stops any later branch in this Start from placing a second boat.
             amount = 1;
         }
         if (spawn == 1 && amount == 0)
         {
-            GameObject ShakeRef = Instantiate(Boat1, new Vector3(93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
+            Instantiate(Boat1, new Vector3(93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
 			amount = 1;
         }
         if (spawn == 2 && amount == 0)
         {
-            GameObject ShakeRef = Instantiate(Boat2, new Vector3(93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
+            Instantiate(Boat2, new Vector3(93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
 			amount = 1;
         }
         if (spawn == 3 && amount == 0)
         {
-            GameObject ShakeRef = Instantiate(Boat3, new Vector3(93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
+            Instantiate(Boat3, new Vector3(93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
 			amount = 1;
         }
         if (spawn == 4 && amount == 0)
         {
-            GameObject ShakeRef = Instantiate(Boat4, new Vector3(93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
+            Instantiate(Boat4, new Vector3(93.46f, -0.1000004f, -2.00000f), Quaternion.identity);
 			amount = 1;
         }
     }

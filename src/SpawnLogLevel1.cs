@@ -10,12 +10,10 @@ public class SpawnLogLevel1 : MonoBehaviour {
 	// Use this for initialization
 	void Start () { 
         Quaternion rot;
-        GameObject ShakeRef;
         // Only the X angle is random, from 0 to 359 degrees, so the log rolls about its own
         // length.
         rot = Quaternion.Euler(Random.Range(0, 360), 0, 0);
-        ShakeRef = Instantiate(SpawnLog, new Vector3(-100f, 0.4f, -2f), rot) as GameObject;
-        ShakeRef = GameObject.FindGameObjectWithTag("Pick Up");
+        Instantiate(SpawnLog, new Vector3(-100f, 0.4f, -2f), rot);
 	}
 	
 }

@@ -65,7 +65,7 @@ public class collision10 : MonoBehaviour {
 
             // The speeds are saved before they are zeroed; Update puts them back when the clip
             // ends.
-            fb.movementSpeed = 0; ;
+            fb.movementSpeed = 0;
             fb.steerSpeed1 = 0;
 
             MovementCamera mv = maincam.GetComponent<MovementCamera>();

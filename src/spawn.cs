@@ -19,8 +19,7 @@ public class spawn : MonoBehaviour
 
             // Random.Range with integer bounds picks x from -400 up to 79, because the upper bound
             // is excluded.
-            GameObject clone = Instantiate (SpawnLog, new Vector3(Random.Range (80, -400), 0.4f, Random.Range(-4.0f, 4.0f)), newRotation) as GameObject;
-            clone = GameObject.FindGameObjectWithTag("Pick Up");
+            Instantiate (SpawnLog, new Vector3(Random.Range (80, -400), 0.4f, Random.Range(-4.0f, 4.0f)), newRotation);
         }
 
     }
