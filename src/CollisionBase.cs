@@ -112,17 +112,17 @@ public class CollisionBase : MonoBehaviour {
             pbutton.gameObject.SetActive(false); // Escape button
 
             Scene scene = SceneManager.GetActiveScene();
-            string NextLevelString = scene.name;
+            string sceneName = scene.name;
             // The scene name must be "level" followed by a number. "level3" gives 3; any other
             // name makes Parse throw.
-            string tosnap2 = NextLevelString.Substring(5);
-            int NextLevel = Int32.Parse(tosnap2);
+            string numberString = sceneName.Substring(5);
+            int level = Int32.Parse(numberString);
 
             // Locked only ever goes up. Finishing level 3 stores 5 unless a higher value is
             // already saved.
-            if (PlayerPrefs.GetInt("Locked") < NextLevel + 2)
+            if (PlayerPrefs.GetInt("Locked") < level + 2)
             {
-                PlayerPrefs.SetInt("Locked", NextLevel + 2);
+                PlayerPrefs.SetInt("Locked", level + 2);
             }
         }
     }

@@ -120,9 +120,9 @@ public class SubMenu : MonoBehaviour
         while(locked <= 10)
         {
             string name = "Level" + locked;
-            Button btn9 = GameObject.Find(name).GetComponent<Button>();
-            btn9.enabled = false;
-            img = btn9.transform.GetComponentInChildren<Image>();
+            Button button = GameObject.Find(name).GetComponent<Button>();
+            button.enabled = false;
+            img = button.transform.GetComponentInChildren<Image>();
             img.sprite = sprite;
             locked += 1;
         }
@@ -153,16 +153,16 @@ public class SubMenu : MonoBehaviour
         // int.Parse throw.
         string name = EventSystem.current.currentSelectedGameObject.name;
 
-        string substr = name.Substring(5);
-        PlayerPrefs.SetInt("Last", int.Parse(substr));
+        string numberString = name.Substring(5);
+        PlayerPrefs.SetInt("Last", int.Parse(numberString));
 
         // This empty object survives the scene change and carries the chosen level number as its
         // name, under the "Levels" tag, into the "Load" scene.
-        GameObject enviroment = new GameObject();
-        enviroment.name = substr;
-        enviroment.tag = "Levels";
+        GameObject levelObject = new GameObject();
+        levelObject.name = numberString;
+        levelObject.tag = "Levels";
 
-        DontDestroyOnLoad(enviroment);
+        DontDestroyOnLoad(levelObject);
 
         SceneManager.LoadScene("Load");
     }

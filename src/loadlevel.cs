@@ -16,14 +16,14 @@ public class LoadLevel : MonoBehaviour
     void Start()
     {
         // Destroy object with tag Levels and use the name to search for level scene
-        GameObject levelTag = GameObject.FindWithTag("Levels");
+        GameObject levelObject = GameObject.FindWithTag("Levels");
         // The tagged object's name must be just the number, so "level" plus the name matches a
         // scene name.
-        string numberString = levelTag.name;
+        string numberString = levelObject.name;
         levelName = "level" + numberString;
         // The object is destroyed after its name is read, so the next load of this scene needs a
         // new tagged object.
-        Destroy(levelTag);
+        Destroy(levelObject);
 
 		StartCoroutine (LoadScene(levelName));
 
