@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Level 10 handler on the player boat: two letters, obstacle triggers, and the ramp jump that
+/// pauses boat control while the jump clip plays.
+/// </summary>
 public class collision10 : MonoBehaviour {
-    /// <summary>
-    /// Level 10 handler on the player boat: two letters, obstacle triggers, and the ramp jump that
-    /// pauses boat control while the jump clip plays.
-    /// </summary>
     public int LevelLetterT;
     public Animation animBoat1, animBoat2;
     public int LevelLetterS;
